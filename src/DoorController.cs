@@ -7,6 +7,7 @@ public class DoorController : MonoBehaviour
     public Animator doorAnimator;
     public Animator buttonBlue;
     public Animator buttonOrange;
+    public LevelChooser levelChooser;
 
     private Collider2D doorCollider;
     private void Awake()
