@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 public class LevelChooser : MonoBehaviour
 {
-    // Build index 0 is the menu, so level i is at build index i + 1.
+    // The menu is at build index 0, level i at i + 1.
     public int GetIndex()
     {
         return SceneManager.GetActiveScene().buildIndex - 1;

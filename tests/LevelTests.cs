@@ -12,7 +12,7 @@ public class LevelTests() : Level(3)
             Step(0, 10, 1f);
             Assert.Equal(new Vector3(6, y, 0), collectable.transform.localPosition);
         }
-        Make<BoxCollider2D>(6, "Meteor");
+        Make<BoxCollider2D>(6);
         Step(0, 10);
         Assert.True(collectable.gameObject.activeSelf);
         Step(6, 10);
@@ -24,7 +24,7 @@ public class LevelTests() : Level(3)
     {
         Step(0, 10, 0.01f);
         Step(0, 10, 0.01f);
-        // Hidden, so the next one found is new.
+        // So the next one found is new.
         GameObject.FindWithTag("Meteor").SetActive(false);
         Step(0, 10, 0.5f);
         Step(0, 10, 0.5f);
@@ -66,13 +66,14 @@ public class LevelTests() : Level(3)
     [Theory]
     [InlineData(3, true, 0)]
     [InlineData(14, false, 0)]
-    [InlineData(17, false, 2)]
+    [InlineData(17, false, 3)]
     public void BothButtonsOpenTheDoorAndBothPlayersInItFinishTheLevel(int index, bool take, int next)
     {
         Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-        int[] saved = new int[30];
-        saved[index + 1] = next;
-        SaveSystem.SaveLevels(new Levels(saved));
+        if (next > 0)
+        {
+            SaveSystem.SaveLevels(new Levels(Enumerable.Repeat(next, 30).ToArray()));
+        }
         Level level = new Level(index);
         level.Step(take ? 6 : 3, 10);
         level.Step(3, 10);
