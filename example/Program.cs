@@ -55,7 +55,7 @@ public class Level
         dropper.meteorPosition = new Vector3(8, 10, 0);
         dropper.frequency = 1;
 
-        // Not on the canvas, which starts hidden.
+        // Not on the hidden canvas.
         menu = Make<EscMenu>(0);
         menu.canvas = new GameObject();
         menu.canvas.SetActive(false);

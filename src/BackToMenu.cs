@@ -5,6 +5,7 @@ public class BackToMenu : MonoBehaviour
 {
     public void ToMenu()
     {
+        ResumeGame();
         SceneManager.LoadScene("Menu");
     }
 

@@ -9,7 +9,7 @@ public class PlayerInput : MonoBehaviour
 public class InputActionMap : Dictionary<string, InputAction>
 {
     public InputActionMap(string name) { }
-    public InputAction AddAction(string name, string binding = null) => this[name] = new InputAction();
+    public InputAction AddAction(string name, string binding) => this[name] = new InputAction();
     public InputAction FindAction(string actionNameOrId) => this.GetValueOrDefault(actionNameOrId);
 }
 

@@ -103,7 +103,7 @@ public class Collider2D : Behaviour
 {
     public bool isTrigger;
 
-    // Every box is a unit square; boxes that overlap or meet touch.
+    // Unit boxes touch when they overlap or meet.
     public bool IsTouching(Collider2D other) =>
         Math.Abs(transform.localPosition.x - other.transform.localPosition.x) <= 1f
         && Math.Abs(transform.localPosition.y - other.transform.localPosition.y) <= 1f;

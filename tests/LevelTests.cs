@@ -46,8 +46,9 @@ public class LevelTests() : Level(3)
         Time.timeScale = 0f;
         Make<BackToMenu>(0).ResumeGame();
         Assert.Equal(1f, Time.timeScale);
+        Time.timeScale = 0f;
         Make<BackToMenu>(0).ToMenu();
-        Assert.Equal("Menu", SceneManager.GetActiveScene().name);
+        Assert.Equal(("Menu", 1f), (SceneManager.GetActiveScene().name, Time.timeScale));
     }
 
     [Fact]
